@@ -1,0 +1,18 @@
+using UnityEngine;
+
+public class geardestroy : MonoBehaviour {
+
+void Start () {
+// With spiel.transmis set, the object is lifted to height 2 once.
+if (spiel.transmis) {
+int newPos = 2;
+Vector3 pos = transform.position;
+pos.y = newPos;
+transform.position = pos;
+}
+}
+
+void Update () {
+
+}
+}

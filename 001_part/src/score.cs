@@ -1,0 +1,33 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class score : MonoBehaviour {
+private Text countd;
+public GameObject carrid;
+private float points;
+private Transform carridx;
+
+
+void Start () {
+countd = GetComponent<Text>();
+}
+
+void Update () {
+if (!carridx) {
+    carridx = carrid.transform.GetChild(0);
+}
+float highscore = 0;
+// Paused frames add nothing.
+if (Time.timeScale > 0) {
+// Per frame, speed 50 adds 5 points and speed 100 adds 50; the shown score is points/10, rounded.
+if (carridx.rigidbody.velocity.magnitude < 80)
+ points += Mathf.RoundToInt (Mathf.Abs(carridx.rigidbody.velocity.magnitude*0.1f));
+else
+ points += Mathf.RoundToInt(Mathf.Abs(carridx.rigidbody.velocity.magnitude*0.5f));
+highscore = Mathf.Round(points*0.1f);
+
+spiel.score = (int)highscore;
+}
+countd.text = "Score: "+ highscore;
+}
+}

@@ -1,0 +1,23 @@
+[System.Serializable]
+public partial class spiel : UnityEngine.MonoBehaviour {
+    public spiel() {
+    }
+
+    /// <summary>
+    /// Runs once, before the type's first use, setting both shared flags.
+    /// </summary>
+    static spiel() {
+        transmis = true;
+        leben = true;
+    }
+
+    public virtual new void Start() {
+    }
+
+    public virtual new void Update() {
+    }
+
+    public virtual new void Main() {
+    }
+
+}
