@@ -1,5 +1,8 @@
 [System.Serializable]
 public partial class spiel : UnityEngine.MonoBehaviour {
+    public static bool gameover, leben, transmis;
+    public static int colorcar, score;
+
     public spiel() {
     }
 
