@@ -27,6 +27,8 @@ else
 highscore = Mathf.Round(points*0.1f);
 
 spiel.score = (int)highscore;
+if (spiel.score > PlayerPrefs.GetInt("highscore"))
+ PlayerPrefs.SetInt("highscore", spiel.score);
 }
 countd.text = "Score: "+ highscore;
 }
