@@ -19,6 +19,7 @@ namespace UnityEngine
         public static Vector3 operator *(Vector3 a, float f) => new(a.x * f, a.y * f, a.z * f);
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         public static float Dot(Vector3 a, Vector3 b) => a.x * b.x + a.y * b.y + a.z * b.z;
+        public override string ToString() => $"({x}, {y}, {z})";
     }
 
     /// <summary>Kept as Euler angles in degrees; applied in Unity's order: Z, then X, then Y.</summary>
