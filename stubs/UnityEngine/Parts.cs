@@ -35,6 +35,7 @@ namespace UnityEngine
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit, float maxDistance)
         {
             hit = default;
+            direction = direction.normalized;
             float[] o = { origin.x, origin.y, origin.z }, d = { direction.x, direction.y, direction.z };
             foreach (var g in GameObject.all)
                 foreach (var c in g.components)
