@@ -289,6 +289,9 @@ public class GameTests
         text.GetComponent<score>().carrid.transform.GetChild(0).rigidbody.velocity = new Vector3(80, 0, 0);
         Engine.Step(1 / 60f);
         Assert.Equal(("Score: 9", 9), (text.text, spiel.score));
+        Time.timeScale = 0;
+        Engine.Step(1 / 60f);
+        Assert.Equal(("Score: 9", 9), (text.text, spiel.score));
         Assert.Equal("Highscore: 9", Highscore());
         Run(10, 10);
         Assert.Equal("Highscore: 9", Highscore());

@@ -16,7 +16,7 @@ void Update () {
 if (!carridx) {
     carridx = carrid.transform.GetChild(0);
 }
-float highscore = 0;
+float highscore = Mathf.Round(points*0.1f);
 // Paused frames add nothing.
 if (Time.timeScale > 0) {
 // Per frame, speed 50 adds 5 points and speed 100 adds 50; the shown score is points/10, rounded.
