@@ -2,21 +2,21 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class score : MonoBehaviour {
-private Text countd;
+private Text txt;
 public GameObject carrid;
 private float points;
 private Transform carridx;
 
 
 void Start () {
-countd = GetComponent<Text>();
+txt = GetComponent<Text>();
 }
 
 void Update () {
 if (!carridx) {
     carridx = carrid.transform.GetChild(0);
 }
-float highscore = Mathf.Round(points*0.1f);
+float runscore = Mathf.Round(points*0.1f);
 // Paused frames add nothing.
 if (Time.timeScale > 0) {
 // Per frame, speed 50 adds 5 points and speed 100 adds 50; the shown score is points/10, rounded.
@@ -24,12 +24,12 @@ if (carridx.rigidbody.velocity.magnitude < 80)
  points += Mathf.RoundToInt (Mathf.Abs(carridx.rigidbody.velocity.magnitude*0.1f));
 else
  points += Mathf.RoundToInt(Mathf.Abs(carridx.rigidbody.velocity.magnitude*0.5f));
-highscore = Mathf.Round(points*0.1f);
+runscore = Mathf.Round(points*0.1f);
 
-spiel.score = (int)highscore;
+spiel.score = (int)runscore;
 if (spiel.score > PlayerPrefs.GetInt("highscore"))
  PlayerPrefs.SetInt("highscore", spiel.score);
 }
-countd.text = "Score: "+ highscore;
+txt.text = "Score: "+ runscore;
 }
 }
