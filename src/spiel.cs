@@ -14,13 +14,13 @@ public partial class spiel : UnityEngine.MonoBehaviour {
         leben = true;
     }
 
-    public virtual new void Start() {
+    public virtual void Start() {
     }
 
-    public virtual new void Update() {
+    public virtual void Update() {
     }
 
-    public virtual new void Main() {
+    public virtual void Main() {
     }
 
 }
