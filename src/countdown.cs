@@ -40,8 +40,7 @@ roundedRestSeconds = Mathf.CeilToInt(restSeconds);
 // Example: 125 seconds gives minutes 2, seconds 5, shown as "02:05".
 displaySeconds = roundedRestSeconds % 60;
 displayMinutes = roundedRestSeconds / 60;
-string sStr = string.Format("{0:00}:{1:00}",displayMinutes, displaySeconds);
-countd.text = sStr;
+countd.text = string.Format("{0:00}:{1:00}",displayMinutes, displaySeconds);
 
 }
 }

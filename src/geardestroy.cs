@@ -5,9 +5,8 @@ public class geardestroy : MonoBehaviour {
 void Start () {
 // With spiel.transmis set, the object is lifted to height 2 once.
 if (spiel.transmis) {
-int newPos = 2;
 Vector3 pos = transform.position;
-pos.y = newPos;
+pos.y = 2;
 transform.position = pos;
 }
 }

@@ -13,8 +13,6 @@ void Update () {
 if (truck) {
 Vector3 pos = transform.position;
 pos.x = truck.transform.position.x;
-transform.position = pos;
-pos = transform.position;
 pos.z = truck.transform.position.z;
 transform.position = pos;
 }

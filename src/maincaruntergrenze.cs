@@ -18,9 +18,8 @@ Resources.UnloadUnusedAssets();
 void Update () {
 // Below untergrenze the car is put 2 units above it, upright but keeping its heading.
 if (transform.position.y < untergrenze) {
-    float newPos = untergrenze+2;
     Vector3 pos = transform.position;
-    pos.y = newPos;
+    pos.y = untergrenze+2;
     transform.position = pos;
     transform.rotation = Quaternion.Euler(0, transform.rotation.eulerAngles.y,0);
 }
