@@ -179,13 +179,13 @@ public class z_mullhaufen : MonoBehaviour {
     public virtual void DrawProgressH(Vector2 location, Vector2 size, float progress) {
         // The bar is inset 10 on the left, so 20 is removed from the full width; at size.x 200 and
         // progress 0.5 the fill is 80 wide.
-        float i = size.x * progress - 20f;
+        float fillWidth = size.x * progress - 20f;
         // Clamps a negative or NaN width to a sliver, so the fill never draws with negative width.
-        if (!(i >= 0f)) {
-            i = 0.01f;
+        if (!(fillWidth >= 0f)) {
+            fillWidth = 0.01f;
         }
         GUI.DrawTexture(new Rect(location.x, location.y, size.x, size.y), progressBackgroundH);
-        GUI.DrawTexture(new Rect(location.x + 10f, location.y + 2f, i, size.y - 4f), progressForgroundH);
+        GUI.DrawTexture(new Rect(location.x + 10f, location.y + 2f, fillWidth, size.y - 4f), progressForgroundH);
     }
     public virtual void OnGUI() {
     }
